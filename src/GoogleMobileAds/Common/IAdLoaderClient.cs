@@ -1,0 +1,17 @@
+using GoogleMobileAds.Api;
+using System;
+
+namespace GoogleMobileAds.Common
+{
+    /// <summary>
+    /// LoadAd returns nothing; the outcome arrives only through the two events.
+    /// </summary>
+    public interface IAdLoaderClient
+    {
+        event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+
+        event EventHandler<CustomNativeEventArgs> OnCustomNativeTemplateAdLoaded;
+
+        void LoadAd(AdRequest request);
+    }
+}
