@@ -202,15 +202,15 @@ void Start()
 			// about 0.5 / 0.9 ≈ 0.56 s.
 			Invoke("showLevelFailDialog",0.5f);
 			failed=true;
+			// A slight slowdown instead of a freeze keeps the cameras and SlowmotionCamera moving
+			// until showLevelFailDialog stops time; set once, so later calls leave it stopped.
+			Time.timeScale = 0.9f;
 		}
 
 		SmoothCamera.SetActive(false);
 		WheelCamera.SetActive(false);
 		InnerCamera.SetActive(false);
 		mainCamera.SetActive(true);
-		// A slight slowdown instead of a freeze keeps the cameras and SlowmotionCamera moving
-		// until showLevelFailDialog stops time.
-		Time.timeScale = 0.9f;
 
 	}
 

@@ -63,12 +63,14 @@ public class StoreManager : MonoBehaviour {
 	}
     /// <summary>
     /// Moves forward one car and wraps from 4 to 0. The buy button and price tag are shown only for
-    /// unowned cars, and only the wrap to car 0 hides them.
+    /// unowned cars; an owned car gets them hidden and a price of $0.
     /// </summary>
     public void Next()
     {
 
-     
+        BuyBtn.SetActive(false);
+        priceTag.SetActive(false);
+        priceTxt.text = "$0";
         if(index==0)
         {
             Cars[index].SetActive(false);
@@ -148,7 +150,9 @@ public class StoreManager : MonoBehaviour {
     /// </summary>
     public void Previous()
     {
-        
+        BuyBtn.SetActive(false);
+        priceTag.SetActive(false);
+        priceTxt.text = "$0";
         if (index == 0)
         {
             Cars[index].SetActive(false);
