@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine's state is static, so the tests run one at a time.
@@ -34,5 +35,13 @@ public abstract class GameTest {
 
 	protected static bool Shown (string name) {
 		return Obj (name).activeSelf;
+	}
+
+	protected static string TextOf (string name) {
+		return Obj (name).GetComponent<Text> ().text;
+	}
+
+	protected static string SpriteOf (string name) {
+		return Obj (name).GetComponent<Image> ().sprite.name;
 	}
 }
