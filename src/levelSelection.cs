@@ -51,8 +51,8 @@ public class levelSelection : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Highlights one button and shows either Next or the lock. A name outside level1 to level8 is
-	/// still stored but changes no button.
+	/// Highlights one button and shows either Next or the lock. A name outside level1 to level8
+	/// selects level1 instead.
 	/// </summary>
 	public void SelectScene(string nam)
 	{	
@@ -184,6 +184,9 @@ public class levelSelection : MonoBehaviour
 			level6.image.sprite = UnSelected;
 			level7.image.sprite = UnSelected;
 			level8.image.sprite = selected;
+		}else{
+			// Any other name, such as an unset NextLevel or a time-trial level, falls back to level1.
+			SelectScene("level1");
 		}
 	}
 

@@ -47,8 +47,8 @@ public class levelSelectionTimeTrial : MonoBehaviour
 
 	}
 	/// <summary>
-	/// Highlights one button and shows either Next or the lock. A name outside level9 to level16 is
-	/// still stored but changes no button.
+	/// Highlights one button and shows either Next or the lock. A name outside level9 to level16
+	/// selects level9 instead.
 	/// </summary>
 	public void SelectScene(string nam)
 	{	
@@ -196,6 +196,9 @@ public class levelSelectionTimeTrial : MonoBehaviour
 			level7.image.sprite = UnSelected;
 			level8.image.sprite = selected;
 
+		}else{
+			// Any other name, such as an unset NextLevel or a career level, falls back to level9.
+			SelectScene("level9");
 		}
 	}
 	

@@ -36,11 +36,13 @@ public class parkingColliders : MonoBehaviour {
 	}	
 	void OnTriggerExit(Collider other)
 	{	
-		
-		SidesCount--;	
-		print("Count When Trigger Exit"+SidesCount);
-		loadingImage.SetActive(false);
-		loadingImage.GetComponent<Image>().fillAmount=0;
+		if (other.tag == "Body")
+		{
+			SidesCount--;	
+			print("Count When Trigger Exit"+SidesCount);
+			loadingImage.SetActive(false);
+			loadingImage.GetComponent<Image>().fillAmount=0;
+		}
 	
 	}
 }

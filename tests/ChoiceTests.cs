@@ -22,6 +22,10 @@ public class ChoiceTests : GameTest {
 
 	[Fact]
 	public void CareerLevelsUnlockHighlightAndLoadAfterTheLoadingDialog () {
+		Load ("levelSelectionCareer");
+		Do ("wait 0.1");
+		Assert.Equal ("selected", SpriteOf ("Level1"));
+		Assert.True (Shown ("NextButton"));
 		PlayerPrefs.SetString ("NextLevel", "level3");
 		Load ("levelSelectionCareer");
 		Do ("wait 0.1");
@@ -46,7 +50,11 @@ public class ChoiceTests : GameTest {
 
 	[Fact]
 	public void TimeTrialLevelsMapOntoTheButtonsAndLoad () {
+		PlayerPrefs.SetString ("NextLevel", "level3");
 		Load ("levelSelectionTimeTrial");
+		Do ("wait 0.1");
+		Assert.Equal ("selected", SpriteOf ("Level1"));
+		Assert.True (Shown ("NextButton"));
 		Do ("click levelSelectionTimeTrial.SelectScene level10");
 		Assert.Equal ("selected", SpriteOf ("Level2"));
 		Assert.True (Shown ("LockedButton"));

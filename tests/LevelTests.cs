@@ -12,7 +12,7 @@ public class LevelTests : GameTest {
 	public void ParkingBetweenTheFourMarkersCompletesTheLevel () {
 		PlayerPrefs.SetString ("mode", "Career");
 		Load ("level1");
-		Do ("enter Marker1 Body", "enter Marker2 Body", "enter Marker3 Body", "enter Marker4 Wheel");
+		Do ("enter Marker1 Body", "enter Marker2 Body", "enter Marker3 Body", "enter Marker4 Wheel", "leave Marker4 Wheel");
 		Assert.False (Shown ("LoadingBar"));
 		Do ("enter Marker4 Body", "wait 1");
 		Assert.True (Shown ("LoadingBar"));
