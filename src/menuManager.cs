@@ -15,7 +15,7 @@ public bool isQuit = false;
 	void Awake()
 	{	
 		// Keeps the display from dimming or sleeping.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Time.timeScale = 1;
 		
 	}
